@@ -1,0 +1,75 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using msclr.interop;
+
+namespace weldavik.bridge.definition
+{
+	public class Item : IDisposable
+	{
+		protected unsafe weldavik.definition.Item* m_pItem;
+
+		protected bool m_boDelete;
+
+		/// <summary>
+		/// Wraps an existing native item without taking ownership; m_boDelete starts false, so
+		/// Dispose leaves the native item alone.
+		/// </summary>
+		public unsafe Item(weldavik.definition.Item* item)
+		{
+			m_pItem = item;
+			m_boDelete = false;
+		}
+
+		private unsafe void @__delDtor()
+		{
+			if (m_boDelete)
+			{
+				weldavik.definition.Item* pItem = m_pItem;
+				if (pItem != null)
+				{
+					// The item is torn down first and then its 96-byte block is freed, the size
+					// the native delete expects.
+					Module1.aft(pItem);
+					Module1.delete((void*)pItem, 96uL);
+				}
+			}
+			GC.KeepAlive(this);
+		}
+
+		public unsafe string Id
+		{
+			get
+			{
+				// Reads the identifier from the native item each time it is called; nothing is
+				// cached here.
+				string result = Module1.afq((std.bn*)m_pItem);
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		public unsafe weldavik.definition.Item* GetNativePointer()
+		{
+			weldavik.definition.Item* pItem = m_pItem;
+			GC.KeepAlive(this);
+			return pItem;
+		}
+
+		protected virtual void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				__delDtor();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(disposing: true);
+			GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+		}
+	}
+}
