@@ -22,6 +22,32 @@ namespace weldavik.bridge.definition
 			m_boDelete = false;
 		}
 
+		/// <summary>
+		/// Builds a new native item from the three strings, handed over as UTF-16 that the
+		/// context frees once the item holds its own copies, and wraps it without ownership.
+		/// </summary>
+		public unsafe Item(string sId, string sName, string sDescription)
+		{
+			marshal_context context = new marshal_context();
+			try
+			{
+				char* pId;
+				context._clean_up_list.AddLast(new StringMarshaler(&pId, sId));
+				char* pName;
+				context._clean_up_list.AddLast(new StringMarshaler(&pName, sName));
+				char* pDescription;
+				context._clean_up_list.AddLast(new StringMarshaler(&pDescription, sDescription));
+				weldavik.definition.Item* pItem = (weldavik.definition.Item*)Module1.@new(96uL);
+				m_pItem = Module1.ItemConstruct(pItem, pId, pName, pDescription);
+				m_boDelete = false;
+			}
+			finally
+			{
+				context.Dispose();
+			}
+			GC.KeepAlive(this);
+		}
+
 		private unsafe void @__delDtor()
 		{
 			if (m_boDelete)
