@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace std
 {
 	/// <summary>
-	/// The native UTF-16 string: its characters, with no terminating null, and their count.
+	/// The native UTF-16 string: its characters, null-terminated, and their count.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 32)]
 	[NativeCppClass]
@@ -55,9 +55,13 @@ internal static class Module1
 		NativeMemory.Clear(pointer, 16);
 	}
 
-	internal unsafe static void bnConstruct(std.bn* text, char* source, long length)
+	/// <summary>
+	/// Builds a native string in place from a null-terminated one; a null one becomes empty.
+	/// </summary>
+	internal unsafe static void bnConstruct(std.bn* text, char* source)
 	{
-		text->Ptr = (char*)NativeMemory.Alloc((nuint)(length * 2));
+		long length = MemoryMarshal.CreateReadOnlySpanFromNullTerminated(source).Length;
+		text->Ptr = (char*)NativeMemory.AllocZeroed((nuint)(length * 2 + 2));
 		Buffer.MemoryCopy(source, text->Ptr, length * 2, length * 2);
 		text->Length = length;
 	}
@@ -67,14 +71,11 @@ internal static class Module1
 		return new string(text->Ptr, 0, (int)text->Length);
 	}
 
-	/// <summary>
-	/// Builds an item in place from three null-terminated strings; a null one becomes empty.
-	/// </summary>
 	internal unsafe static weldavik.definition.Item* ItemConstruct(weldavik.definition.Item* item, char* id, char* name, char* description)
 	{
-		bnConstruct(&item->Id, id, MemoryMarshal.CreateReadOnlySpanFromNullTerminated(id).Length);
-		bnConstruct(&item->Name, name, MemoryMarshal.CreateReadOnlySpanFromNullTerminated(name).Length);
-		bnConstruct(&item->Description, description, MemoryMarshal.CreateReadOnlySpanFromNullTerminated(description).Length);
+		bnConstruct(&item->Id, id);
+		bnConstruct(&item->Name, name);
+		bnConstruct(&item->Description, description);
 		return item;
 	}
 
@@ -97,9 +98,7 @@ internal static class Module1
 	internal unsafe static weldavik.definition.Node* aqs(weldavik.definition.Node* node, weldavik.definition.Item* item)
 	{
 		weldavik.definition.Node* child = (weldavik.definition.Node*)@new((ulong)sizeof(weldavik.definition.Node));
-		bnConstruct(&child->Item.Id, item->Id.Ptr, item->Id.Length);
-		bnConstruct(&child->Item.Name, item->Name.Ptr, item->Name.Length);
-		bnConstruct(&child->Item.Description, item->Description.Ptr, item->Description.Length);
+		ItemConstruct(&child->Item, item->Id.Ptr, item->Name.Ptr, item->Description.Ptr);
 		alj(&child->Children);
 		child->Next = null;
 		weldavik.definition.Node** last = &node->Children.First;
