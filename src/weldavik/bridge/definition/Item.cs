@@ -58,7 +58,7 @@ namespace weldavik.bridge.definition
 					// The item is torn down first and then its 96-byte block is freed, the size
 					// the native delete expects.
 					Module1.aft(pItem);
-					Module1.delete((void*)pItem, 96uL);
+					Module1.delete(pItem, 96uL);
 				}
 			}
 			GC.KeepAlive(this);

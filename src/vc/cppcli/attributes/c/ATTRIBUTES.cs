@@ -36,13 +36,13 @@ namespace msclr.interop
 
 		private unsafe void finalize()
 		{
-			Module1.aqe((void*)_ptr);
+			Module1.aqe(_ptr);
 			GC.KeepAlive(this);
 		}
 
 		private unsafe void @__delDtor()
 		{
-			Module1.aqe((void*)_ptr);
+			Module1.aqe(_ptr);
 			GC.KeepAlive(this);
 		}
 
@@ -53,7 +53,7 @@ namespace msclr.interop
 			// cleared, so a second call passes the same pointer again.
 			if (disposing)
 			{
-				Module1.aqe((void*)_ptr);
+				Module1.aqe(_ptr);
 				GC.KeepAlive(this);
 			}
 			else
@@ -81,7 +81,7 @@ namespace msclr.interop
 			// input yields a zero pointer, which is written out unchanged.
 			IntPtr intPtr = Marshal.StringToHGlobalUni(_from_object);
 			_ip = intPtr;
-			*_to_object = (char*)((IntPtr)_ip).ToPointer();
+			*_to_object = (char*)_ip;
 			GC.KeepAlive(this);
 		}
 
@@ -186,14 +186,14 @@ namespace std
 			// A null destination is ignored, while the source is passed through unchecked.
 			if (destination != null)
 			{
-				Module1.__ExceptionPtrCopy((void*)destination, (void*)source);
+				Module1.__ExceptionPtrCopy(destination, source);
 			}
 		}
 
 		[SpecialName]
 		public unsafe static void Destroy(exception_ptr* pointer)
 		{
-			Module1.__ExceptionPtrDestroy((void*)pointer);
+			Module1.__ExceptionPtrDestroy(pointer);
 		}
 	}
 }

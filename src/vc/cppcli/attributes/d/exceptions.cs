@@ -170,7 +170,7 @@ namespace b
 			System.Exception nestedException = NestedException;
 			// Stored as a plain Exception so the serialized form matches what the deserializing
 			// constructor reads back.
-			info.AddValue("NestedException", (object)nestedException, typeof(System.Exception));
+			info.AddValue("NestedException", nestedException, typeof(System.Exception));
 			GC.KeepAlive(this);
 		}
 	}
