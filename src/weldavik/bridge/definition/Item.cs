@@ -37,8 +37,7 @@ namespace weldavik.bridge.definition
 				context._clean_up_list.AddLast(new StringMarshaler(&pName, sName));
 				char* pDescription;
 				context._clean_up_list.AddLast(new StringMarshaler(&pDescription, sDescription));
-				weldavik.definition.Item* pItem = (weldavik.definition.Item*)Module1.@new(96uL);
-				m_pItem = Module1.ItemConstruct(pItem, pId, pName, pDescription);
+				m_pItem = Module1.ItemConstruct((weldavik.definition.Item*)Module1.@new(96uL), pId, pName, pDescription);
 				m_boDelete = false;
 			}
 			finally
@@ -52,13 +51,12 @@ namespace weldavik.bridge.definition
 		{
 			if (m_boDelete)
 			{
-				weldavik.definition.Item* pItem = m_pItem;
-				if (pItem != null)
+				if (m_pItem != null)
 				{
 					// The item is torn down first and then its 96-byte block is freed, the size
 					// the native delete expects.
-					Module1.aft(pItem);
-					Module1.delete(pItem, 96uL);
+					Module1.aft(m_pItem);
+					Module1.delete(m_pItem, 96uL);
 				}
 			}
 			GC.KeepAlive(this);

@@ -79,8 +79,7 @@ namespace msclr.interop
 		{
 			// The string is copied to unmanaged memory as UTF-16 with a terminating null; a null
 			// input yields a zero pointer, which is written out unchanged.
-			IntPtr intPtr = Marshal.StringToHGlobalUni(_from_object);
-			_ip = intPtr;
+			_ip = Marshal.StringToHGlobalUni(_from_object);
 			*_to_object = (char*)_ip;
 			GC.KeepAlive(this);
 		}
@@ -129,8 +128,7 @@ namespace msclr.interop
 		public marshal_context()
 			: base()
 		{
-			LinkedList<object> linkedList = new LinkedList<object>();
-			_clean_up_list = linkedList;
+			_clean_up_list = new LinkedList<object>();
 		}
 
 		private void finalize()
@@ -142,8 +140,7 @@ namespace msclr.interop
 			{
 				do
 				{
-					object current = enumerator.Current;
-					IDisposable disposable = current as IDisposable;
+					IDisposable disposable = enumerator.Current as IDisposable;
 					if (disposable != null)
 					{
 						disposable.Dispose();
@@ -243,10 +240,9 @@ namespace weldavik.bridge.definition
 			// Only an owning wrapper releases the native node, and a null pointer is skipped.
 			if (m_boDelete)
 			{
-				weldavik.definition.Node* pNode = m_pNode;
-				if (pNode != null)
+				if (m_pNode != null)
 				{
-					Module1.ald(pNode, 1u);
+					Module1.ald(m_pNode, 1u);
 				}
 			}
 			GC.KeepAlive(this);
@@ -270,22 +266,19 @@ namespace weldavik.bridge.definition
 
 		public unsafe Node nodeAdd(Item item)
 		{
-			Node node = null;
 			// A null item yields a null result rather than an exception, and nothing is added.
 			if (item != null)
 			{
-				weldavik.definition.Node* pNode = m_pNode;
-				weldavik.definition.Item* item2 = item.GetNativePointer();
 				// The returned wrapper is non-owning, so the child stays alive as long as the
 				// native tree that holds it.
-				Node result = new Node(Module1.aqs(pNode, item2));
+				Node result = new Node(Module1.aqs(m_pNode, item.GetNativePointer()));
 				// Keeping this wrapper alive until after the native call stops the collector from
 				// finishing it while its pointer is still in use.
 				GC.KeepAlive(this);
 				return result;
 			}
 			GC.KeepAlive(this);
-			return node;
+			return null;
 		}
 
 		public Node nodeAdd(string sId, string sName, string sDescription)

@@ -114,8 +114,7 @@ namespace b
 		{
 			// Restores the nested exception that GetObjectData stored under the same key, so both
 			// names must stay in sync.
-			System.Exception value = (System.Exception)info.GetValue("NestedException", typeof(System.Exception));
-			NestedException = value;
+			NestedException = (System.Exception)info.GetValue("NestedException", typeof(System.Exception));
 			GC.KeepAlive(this);
 		}
 
@@ -143,22 +142,7 @@ namespace b
 			// format call.
 			string text = ((InnerException != null) ? InnerException.ToString() : string.Empty);
 			string text2 = ((NestedException != null) ? NestedException.ToString() : string.Empty);
-			object[] obj = new object[4]
-			{
-			null,
-			null,
-			null,
-			null
-			};
-			Type type = GetType();
-			obj[0] = type;
-			string text3 = ((Message != null) ? Message : string.Empty);
-			obj[1] = text3;
-			string text4 = ((text != null) ? text : string.Empty);
-			obj[2] = text4;
-			string text5 = ((text2 != null) ? text2 : string.Empty);
-			obj[3] = text5;
-			string result = string.Format(formatString, obj);
+			string result = string.Format(formatString, GetType(), Message ?? string.Empty, text, text2);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -167,10 +151,9 @@ namespace b
 		public override void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
 			base.GetObjectData(info, context);
-			System.Exception nestedException = NestedException;
 			// Stored as a plain Exception so the serialized form matches what the deserializing
 			// constructor reads back.
-			info.AddValue("NestedException", nestedException, typeof(System.Exception));
+			info.AddValue("NestedException", NestedException, typeof(System.Exception));
 			GC.KeepAlive(this);
 		}
 	}
@@ -211,8 +194,7 @@ namespace b
 			// The lock must exist before the singleton is built, because the instance constructor
 			// subscribes handlers that take this lock.
 			@lock = new object();
-			ModuleUninitializer moduleUninitializer = new ModuleUninitializer();
-			_ModuleUninitializer = moduleUninitializer;
+			_ModuleUninitializer = new ModuleUninitializer();
 		}
 
 		[SecuritySafeCritical]
@@ -248,8 +230,7 @@ namespace b
 				}
 				finally
 				{
-					IEnumerator enumerator2 = enumerator;
-					IDisposable disposable = enumerator2 as IDisposable;
+					IDisposable disposable = enumerator as IDisposable;
 					if (disposable != null)
 					{
 						disposable.Dispose();
