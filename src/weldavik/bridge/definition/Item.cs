@@ -1,7 +1,4 @@
 using System;
-using System.CodeDom.Compiler;
-using System.Diagnostics.CodeAnalysis;
-using System.Runtime.CompilerServices;
 using msclr.interop;
 
 namespace weldavik.bridge.definition

@@ -1,12 +1,8 @@
 using System;
-using System.CodeDom.Compiler;
-using System.Diagnostics.CodeAnalysis;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
-using System.Reflection;
 using System.Runtime.InteropServices;
-using msclr.interop;
 
 namespace vc.cppcli.attributes.c
 {
