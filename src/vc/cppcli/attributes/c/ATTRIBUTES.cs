@@ -10,7 +10,6 @@ namespace vc.cppcli.attributes.c
 	internal class CppInlineNamespaceAttribute : Attribute
 	{
 		public CppInlineNamespaceAttribute(string name)
-			: base()
 		{
 		}
 	}
@@ -22,7 +21,6 @@ namespace msclr.interop
 		public static bool _Needs_Context = true;
 
 		public context_node_base()
-			: base()
 		{
 		}
 	}
@@ -122,7 +120,6 @@ namespace msclr.interop
 		internal readonly LinkedList<object> _clean_up_list;
 
 		public marshal_context()
-			: base()
 		{
 			_clean_up_list = new LinkedList<object>();
 		}
@@ -196,7 +193,6 @@ namespace vc.cppcli.attributes.h
 	internal class CppInlineNamespaceAttribute : Attribute
 	{
 		public CppInlineNamespaceAttribute(string name)
-			: base()
 		{
 		}
 	}

@@ -12,7 +12,6 @@ namespace vc.cppcli.attributes.d
 	internal class CppInlineNamespaceAttribute : Attribute
 	{
 		public CppInlineNamespaceAttribute(string name)
-			: base()
 		{
 		}
 	}
@@ -23,7 +22,6 @@ namespace vc.cppcli.attributes.e
 	internal class CppInlineNamespaceAttribute : Attribute
 	{
 		public CppInlineNamespaceAttribute(string name)
-			: base()
 		{
 		}
 	}
@@ -34,7 +32,6 @@ namespace vc.cppcli.attributes.g
 	internal class CppInlineNamespaceAttribute : Attribute
 	{
 		public CppInlineNamespaceAttribute(string name)
-			: base()
 		{
 		}
 	}
@@ -45,7 +42,6 @@ namespace vc.cppcli.attributes.j
 	internal class CppInlineNamespaceAttribute : Attribute
 	{
 		public CppInlineNamespaceAttribute(string name)
-			: base()
 		{
 		}
 	}
@@ -251,7 +247,6 @@ namespace b
 		}
 
 		public OpenMPWithMultipleAppdomainsException()
-			: base()
 		{
 		}
 	}
@@ -262,7 +257,6 @@ namespace vc.cppcli.attributes.i
 	internal class CppInlineNamespaceAttribute : Attribute
 	{
 		public CppInlineNamespaceAttribute(string name)
-			: base()
 		{
 		}
 	}
@@ -273,7 +267,6 @@ namespace vc.cppcli.attributes.f
 	internal class CppInlineNamespaceAttribute : Attribute
 	{
 		public CppInlineNamespaceAttribute(string name)
-			: base()
 		{
 		}
 	}
