@@ -129,17 +129,13 @@ namespace msclr.interop
 			// Disposes every registered object in list order; entries that do not implement
 			// IDisposable are kept but skipped. An empty list does nothing.
 			LinkedList<object>.Enumerator enumerator = _clean_up_list.GetEnumerator();
-			if (enumerator.MoveNext())
+			while (enumerator.MoveNext())
 			{
-				do
+				IDisposable disposable = enumerator.Current as IDisposable;
+				if (disposable != null)
 				{
-					IDisposable disposable = enumerator.Current as IDisposable;
-					if (disposable != null)
-					{
-						disposable.Dispose();
-					}
+					disposable.Dispose();
 				}
-				while (enumerator.MoveNext());
 			}
 			GC.KeepAlive(this);
 		}
